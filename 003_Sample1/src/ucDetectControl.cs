@@ -1,0 +1,52 @@
+using System;
+using System.Text;
+using System.Runtime.InteropServices;
+using System.Windows.Forms;
+using System.Threading.Tasks;
+
+namespace Sample1
+{
+    public partial class ucDetectControl : UserControl
+    {
+        /// <summary>
+        /// Binds the Unicode entry point with the cdecl calling convention.
+        /// </summary>
+        [DllImport("AIOeNET.DLL", EntryPoint = "ScanForDevicesW", CharSet = CharSet.Unicode, CallingConvention = CallingConvention.Cdecl)]
+        internal static extern uint ScanForDevices(uint NameListAvailable, StringBuilder pNameList, out uint NameListCh);
+
+        public ucDetectControl()
+        {
+            InitializeComponent();
+        }
+        // Operation DetectTask
+        public async Task<string> DetectTaskAsync()
+        {
+            StringBuilder names = new StringBuilder(1024);
+            uint foundCount;
+            // The buffer's capacity is passed as its length, so the native scan can write at most
+            // 1024 characters into names.
+            uint status = ScanForDevices((uint)names.Capacity, names, out foundCount);  // eNET hardware detection
+
+            // A nonzero status comes back as an error string, which the click handler will add as
+            // a combo item.
+            if (status != 0)
+                return String.Format("Error in ScanForDevices ({0})", status);
+
+            return names.ToString();
+        }
+
+        private void ucDetectControl_Load(object sender, EventArgs e)
+        {
+        }
+
+        private async void ReDetectButton_Click(object sender, EventArgs e)
+        {
+            string names = await DetectTaskAsync();
+            // Items are appended, not replaced, so each ReDetect click adds the new names after
+            // the old ones.
+            Detected.Items.AddRange(names.ToString().Split('\n'));  // fill combo items from result
+            if (Detected.Items.Count > 0)
+                Detected.SelectedIndex = 0;
+        }
+    }
+}
