@@ -37,13 +37,14 @@ namespace Sample1
 
         private void ucDetectControl_Load(object sender, EventArgs e)
         {
+            ReDetectButton_Click(sender, e);
         }
 
         private async void ReDetectButton_Click(object sender, EventArgs e)
         {
             string names = await DetectTaskAsync();
-            // Items are appended, not replaced, so each ReDetect click adds the new names after
-            // the old ones.
+            // Items are replaced, not appended, so each ReDetect click lists every device once.
+            Detected.Items.Clear();
             Detected.Items.AddRange(names.ToString().Split('\n'));  // fill combo items from result
             if (Detected.Items.Count > 0)
                 Detected.SelectedIndex = 0;
