@@ -27,7 +27,7 @@ namespace Example
             }
 
             char[] names = new char[1024];
-            Check("ScanForDevices", eNET.ScanForDevices((uint)names.Length, names, out uint namesCh));
+            Check("ScanForDevices", eNET.ScanForDevices((uint)names.Length, names, out _));
             string[] found = new string(names, 0, Array.IndexOf(names, '\0')).Split('\n');
             Console.WriteLine("Found: " + string.Join(", ", found));
             string host = args.Length > 1 ? args[1] : found[0];

@@ -21,7 +21,7 @@ namespace Device.Tests
             UIntPtr client = Connect("dev-b");
             char[] names = new char[64];
 
-            Assert.Equal(eNET.ERROR_SUCCESS, eNET.ScanForDevices((uint)names.Length, names, out uint namesCh));
+            Assert.Equal(eNET.ERROR_SUCCESS, eNET.ScanForDevices((uint)names.Length, names, out _));
             Assert.Equal("dev-a\ndev-b", new string(names, 0, Array.IndexOf(names, '\0')));
             Assert.NotEqual(UIntPtr.Zero, client);
             Assert.Equal(UIntPtr.Zero, Connect("dev-c"));
