@@ -7,6 +7,7 @@
 #include <stdint.h>
 #include <stdlib.h>
 #include <string.h>
+#include <unistd.h>
 
 #define ERROR_SUCCESS             0
 #define ERROR_INVALID_HANDLE      6
@@ -19,6 +20,7 @@
 #define DAC_CHANNELS 4
 #define ALL_CHANNELS 0xFFFFFFFFu /* eNET.ciAll */
 #define RANGE_CODES  8           /* eNET.Range.Code0 to Code7 */
+#define SCAN_WAIT_US 200000      /* how long a scan waits for answers */
 
 typedef uint16_t WCHAR;
 
@@ -54,12 +56,16 @@ static const char *DeviceList(uint32_t *length)
     return list;
 }
 
-/* Writes the host names joined by '\n', NUL-terminated; NameListCh gets the characters needed. */
+/*
+ * Writes the host names joined by '\n', NUL-terminated; NameListCh gets the characters needed.
+ * Like a scan of the network, it first waits a moment for the devices to answer.
+ */
 uint32_t ScanForDevicesW(uint32_t NameListChAvailable, WCHAR *pNameList, uint32_t *NameListCh)
 {
     uint32_t length, i;
     const char *list = DeviceList(&length);
 
+    usleep(SCAN_WAIT_US);
     *NameListCh = length + 1;
     if (length + 1 > NameListChAvailable)
         return ERROR_INSUFFICIENT_BUFFER;
@@ -196,9 +202,35 @@ uint32_t ADC_AcquireBegin(uintptr_t uClientRef, uint8_t TriggerMode)
 }
 
 /*
- * Fills *pDataSamples words, going through the scanned channels in turn: bit 30 single-ended,
- * bits 29..27 the channel's range code, bits 26..20 the channel, bits 15..0 a ramp of counts.
+ * The word of channel ch at the current sample: bit 30 single-ended, bits 29..27 the channel's
+ * range code, bits 26..20 the channel, bits 15..0 a ramp of counts.
  */
+static uint32_t Word(const Device *d, uint32_t ch)
+{
+    return 0x40000000u | d->range[ch] << 27 | ch << 20 | (uint16_t)(d->sample * 0x400);
+}
+
+/*
+ * One sample of channel Ch in volts at its range code (gain = code >> 1, bipolar = code & 1); its
+ * status is the upper half of its word, its timestamp the sample's number.
+ */
+uint32_t ADC_ImmediateGetSampleV(uintptr_t uClientRef, uint32_t Ch, double *pData, uint16_t *pStatus, uint16_t *pTimestamp)
+{
+    static const double maxVolts[] = { 10.0, 5.0, 2.5, 1.0 };
+    uint32_t word;
+    double vmax;
+    OPEN_DEVICE(uClientRef);
+    if (Ch >= ADC_CHANNELS)
+        return ERROR_INVALID_PARAMETER;
+    word = Word(d, Ch);
+    vmax = maxVolts[d->range[Ch] >> 1];
+    *pData = d->range[Ch] & 1 ? ((double)(word & 0xFFFF) - 32768) * vmax / 32768 : (word & 0xFFFF) * vmax / 65535;
+    *pStatus = (uint16_t)(word >> 16);
+    *pTimestamp = (uint16_t)d->sample++;
+    return ERROR_SUCCESS;
+}
+
+/* Fills *pDataSamples words, going through the scanned channels in turn. */
 uint32_t ADC_AcquireGetDataRaw(uintptr_t uClientRef, uint32_t *pDataSamples, uint32_t *pDataRaw)
 {
     uint32_t i, ch;
@@ -208,7 +240,7 @@ uint32_t ADC_AcquireGetDataRaw(uintptr_t uClientRef, uint32_t *pDataSamples, uin
     for (i = 0; i < *pDataSamples; i++, d->sample++)
     {
         ch = d->firstCh + d->sample % (d->lastCh - d->firstCh + 1);
-        pDataRaw[i] = 0x40000000u | d->range[ch] << 27 | ch << 20 | (uint16_t)(d->sample * 0x400);
+        pDataRaw[i] = Word(d, ch);
     }
     return ERROR_SUCCESS;
 }

@@ -120,7 +120,7 @@ namespace AIOeNET
         [DllImport("AIOeNET.DLL", EntryPoint = "ChangeDeviceHostnameW", SetLastError = false, CharSet = CharSet.Unicode, CallingConvention = CallingConvention.Cdecl)]
         internal static extern UInt32 ChangeDeviceHostname(UIntPtr uClientRef, [Out] char[] NewHostname);
         [DllImport("AIOeNET.DLL", SetLastError = false, CharSet = CharSet.Ansi, CallingConvention = CallingConvention.Cdecl)]
-        internal static extern UInt32 ChangeDeviceHostnameA(UIntPtr uClientRef, [Out] char[] NewHostname);
+        internal static extern UInt32 ChangeDeviceHostnameA(UIntPtr uClientRef, [In] char[] NewHostname);
         [DllImport("AIOeNET.DLL", SetLastError = false, CharSet = CharSet.Unicode, CallingConvention = CallingConvention.Cdecl)]
         internal static extern UInt32 ChangeDeviceHostnameW(UIntPtr uClientRef, [Out] char[] NewHostname);
 
@@ -300,7 +300,7 @@ namespace AIOeNET
         internal static extern UInt32 ADC_ImmediateGetData(UIntPtr uClientRef, [Out] UInt32[] pDataRaw);
 
         [DllImport("AIOeNET.DLL", EntryPoint = "ADC_ImmediateGetSampleV", SetLastError = false, CharSet = CharSet.Ansi, CallingConvention = CallingConvention.Cdecl)]
-        internal static extern UInt32 ADC_ImmediateGetData(UIntPtr uClientRef, UInt32 Ch, [Out] double[] pData, [Out] UInt16 pStatus, [Out] UInt16 pTimestamp);
+        internal static extern UInt32 ADC_ImmediateGetData(UIntPtr uClientRef, UInt32 Ch, [Out] double[] pData, out UInt16 pStatus, out UInt16 pTimestamp);
 
         /// <summary>
         /// Overloading with the scan-raw form relies on the extra Ch parameter. If that parameter
@@ -322,7 +322,7 @@ namespace AIOeNET
         internal static extern UInt32 ADC_ImmediateGetScanRaw(UIntPtr uClientRef, [Out] UInt32[] pDataRaw);
 
         [DllImport("AIOeNET.DLL", SetLastError = false, CharSet = CharSet.Ansi, CallingConvention = CallingConvention.Cdecl)]
-        internal static extern UInt32 ADC_ImmediateGetSampleV(UIntPtr uClientRef, UInt32 Ch, [Out] double[] pData, [Out] UInt16 pStatus, [Out] UInt16 pTimestamp);
+        internal static extern UInt32 ADC_ImmediateGetSampleV(UIntPtr uClientRef, UInt32 Ch, [Out] double[] pData, out UInt16 pStatus, out UInt16 pTimestamp);
 
         [DllImport("AIOeNET.DLL", SetLastError = false, CharSet = CharSet.Ansi, CallingConvention = CallingConvention.Cdecl)]
         internal static extern UInt32 ADC_ImmediateGetSampleRaw(UIntPtr uClientRef, UInt32 Ch, [Out] UInt32[] pDataRaw);

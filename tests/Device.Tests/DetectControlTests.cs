@@ -1,5 +1,6 @@
 using System;
 using System.Linq;
+using System.Threading;
 using System.Windows.Forms;
 using Sample1;
 using Xunit;
@@ -11,14 +12,27 @@ namespace Device.Tests
 {
     public class DetectControlTests
     {
-        // Shows the control on a form, as Sample1 does, with the stand-in listing these devices.
+        // Shows the control on a form, as Sample1 does, with the stand-in listing these devices, and
+        // waits for the detection that loading it starts.
         private static ucDetectControl Show(Form form, string devices)
         {
+            SynchronizationContext.SetSynchronizationContext(new WindowsFormsSynchronizationContext());
             Environment.SetEnvironmentVariable("AIOENET_DEVICES", devices);
             var control = new ucDetectControl { Dock = DockStyle.Top };
             form.Controls.Add(control);
             form.Show();
+            WaitFor(() => control.Detected.Items.Count > 0);
             return control;
+        }
+
+        // Pumps the UI thread's messages, where the scan's result is listed, until done or 5 s pass.
+        private static void WaitFor(Func<bool> done)
+        {
+            for (int i = 0; i < 500 && !done(); i++)
+            {
+                Application.DoEvents();
+                Thread.Sleep(10);
+            }
         }
 
         [Fact]
@@ -30,7 +44,9 @@ namespace Device.Tests
                 Environment.SetEnvironmentVariable("AIOENET_DEVICES", "dev-a\ndev-b");
 
                 control.ReDetectButton.PerformClick();
-                control.ReDetectButton.PerformClick();
+                // The click returns before the scan is done: the scan doesn't hold up the UI thread.
+                Assert.Equal(new[] { "old" }, control.Detected.Items.Cast<string>());
+                WaitFor(() => control.Detected.Items.Contains("dev-b"));
 
                 Assert.Equal(new[] { "dev-a", "dev-b" }, control.Detected.Items.Cast<string>());
                 Assert.Equal(0, control.Detected.SelectedIndex);

@@ -80,5 +80,21 @@ namespace Device.Tests
             Assert.All(words, w => Assert.Equal(0x4000_0000u, w & 0xC000_0000u));
             eNET.Disconnect(client);
         }
+
+        [Fact]
+        public void ReadsOneSampleInVoltsWithItsStatusAndTimestamp()
+        {
+            UIntPtr client = Connect("dev-a");
+            double[] volts = new double[1];
+
+            Assert.Equal(eNET.ERROR_SUCCESS, eNET.ADC_SetRange(client, 5, eNET.Range.Code1));
+            Assert.Equal(eNET.ERROR_SUCCESS, eNET.ADC_ImmediateGetData(client, 5, volts, out ushort status, out ushort timestamp));
+            Assert.Equal(eNET.ERROR_SUCCESS, eNET.ADC_ImmediateGetSampleV(client, 5, volts, out status, out timestamp));
+
+            Assert.Equal(-9.6875, volts[0]);
+            Assert.Equal(0x4850, status);  // single-ended, range code 1, channel 5
+            Assert.Equal(1, timestamp);
+            eNET.Disconnect(client);
+        }
     }
 }
