@@ -18,14 +18,13 @@ namespace Sample1
         {
             InitializeComponent();
         }
-        // Operation DetectTask
+
         public async Task<string> DetectTaskAsync()
         {
             StringBuilder names = new StringBuilder(1024);
-            uint foundCount;
             // The buffer's capacity is passed as its length, so the native scan can write at most
             // 1024 characters into names.
-            uint status = await Task.Run(() => ScanForDevices((uint)names.Capacity, names, out foundCount));  // eNET hardware detection
+            uint status = await Task.Run(() => ScanForDevices((uint)names.Capacity, names, out _));  // eNET hardware detection
 
             // A nonzero status comes back as an error string, which the click handler will add as
             // a combo item.
@@ -45,7 +44,7 @@ namespace Sample1
             string names = await DetectTaskAsync();
             // Items are replaced, not appended, so each ReDetect click lists every device once.
             Detected.Items.Clear();
-            Detected.Items.AddRange(names.ToString().Split(new[] { '\n' }, StringSplitOptions.RemoveEmptyEntries));  // fill combo items from result
+            Detected.Items.AddRange(names.Split(new[] { '\n' }, StringSplitOptions.RemoveEmptyEntries));  // fill combo items from result
             if (Detected.Items.Count > 0)
                 Detected.SelectedIndex = 0;
         }
